@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class BonusOn : MonoBehaviour {
+	public static float bonusNum;
+}

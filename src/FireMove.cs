@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class FireMove : MonoBehaviour {
+	public static bool zippoDragStatic;
+	public static bool lockZippoStatic;
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class GameMusicPlay : MonoBehaviour {
+	public static bool NewLevelLoad;
+}

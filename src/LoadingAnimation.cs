@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class LoadingAnimation : MonoBehaviour {
+	public static bool loadingAndroidOn;
+}
