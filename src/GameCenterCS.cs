@@ -98,11 +98,13 @@ public class GameCenterCS : MonoBehaviour
 
         if (scoreGame > 0 && scoreGame < 1620000)
         {
+            GameCenter.ReportScore(scoreGame);
         }
     }
 
     void OnResetScore()
     {
+        GameCenter.ReportScore(0);
     }
 
     void OnSendUID()
@@ -114,12 +116,16 @@ public class GameCenterCS : MonoBehaviour
         Debug.Log(message + "    - YAAAAA");
     }
 
+    // The store answers through FixedUpdate's polling when it takes the purchase; when it does not,
+    // the level or world screen is told at once, which closes its wait overlay.
     void OnBuyWorldHelp(float worldNum)
     {
+        if (!InAppBilling.DummyBuy(false)) GameObject.Find("bgPlane").SendMessage("OnBuyWorldHelpFalse", "_false");
     }
 
     void OnBuyWorldOpen(float worldNum)
     {
+        if (!InAppBilling.DummyBuy(true)) GameObject.Find("bgPlane").SendMessage("OnBuyWorldHelpFalse", "_false");
     }
 
     void OnRateApp()
