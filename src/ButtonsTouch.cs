@@ -827,7 +827,7 @@ public class ButtonsTouch : MonoBehaviour {
 		// Time bonus: within the first 60 seconds it is 8000 minus 100 per second; after that it
 		// is 2000 minus 10 per second over 60. Both give 2000 at exactly 60 seconds, so the curve
 		// is continuous.
-		if(Time.time - startTimeDelta <= levelBaseScore){
+		if(levelTimeFloat - startTimeDelta <= levelBaseScore){
 			levelFin2Point = (int)((levelPotentialLostPit*1000)-((levelTimeFloat-startTimeDelta))*100);
 		}else{
 			levelFin2Point = (int)(2000-(levelTimeFloat-startTimeDelta-levelBaseScore)*10);
