@@ -34,10 +34,6 @@ public class Object {
 		pending = new List<Object>();
 		foreach(Object o in list) {
 			if(o is GameObject) ((GameObject)o).Remove();
-			else if(o is Component && !(o is Transform) && !o.destroyed) {
-				o.destroyed = true;
-				((Component)o).gameObject.components.Remove((Component)o);
-			}
 		}
 	}
 
@@ -50,12 +46,11 @@ public class Object {
 	}
 
 	public static void DontDestroyOnLoad(Object target) {
-		GameObject g = target is Component ? ((Component)target).gameObject : (GameObject)target;
-		g.transform.root.gameObject.kept = true;
+		((GameObject)target).transform.root.gameObject.kept = true;
 	}
 
 	public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) {
-		GameObject source = original is Component ? ((Component)original).gameObject : (GameObject)original;
+		GameObject source = (GameObject)original;
 		GameObject clone = source.Clone(null, position);
 		clone.name = source.name + "(Clone)";
 		clone.transform.rotation = rotation;
