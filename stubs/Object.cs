@@ -169,9 +169,7 @@ public class Component : Object {
 	public ParticleEmitter particleEmitter { get { return GetComponent<ParticleEmitter>(); } }
 
 	public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
-	public bool CompareTag(string tag) { return gameObject.CompareTag(tag); }
 	public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }
-	public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
 
 	internal virtual Component Copy() { return (Component)MemberwiseClone(); }
 }

@@ -16,7 +16,6 @@ public struct Vector2 {
 	public Vector2(float x, float y) { this.x = x; this.y = y; }
 
 	public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0f); }
-	public override string ToString() { return "(" + x + ", " + y + ")"; }
 }
 
 public struct Vector3 {
@@ -35,7 +34,6 @@ public struct Vector3 {
 	public static bool operator !=(Vector3 a, Vector3 b) { return !(a == b); }
 	public override bool Equals(object o) { return o is Vector3 && this == (Vector3)o; }
 	public override int GetHashCode() { return x.GetHashCode() ^ y.GetHashCode() ^ z.GetHashCode(); }
-	public override string ToString() { return "(" + x + ", " + y + ", " + z + ")"; }
 }
 
 public struct Quaternion {
