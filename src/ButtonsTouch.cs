@@ -2241,6 +2241,7 @@ public class ButtonsTouch : MonoBehaviour {
 			float worldNumSend = int.Parse(worldNum);
 			GameObject.Find("GameCenter").SendMessage("OnBuyWorldHelp", worldNumSend);
 		}else{
+			BuyWorldHelpPauseEnd();
 			Debug.Log("InAppBillingYep");
 			bool result = InAppBilling.DummyBuy(false);
 			if(result){
@@ -2507,6 +2508,7 @@ public class ButtonsTouch : MonoBehaviour {
 				}else if(CompName == "HelpButtonBuy"){
 					if(InAppBilling.IsBillingSuported()){
 						questionType = "help_buy";
+						BuyWorldHelpPause();
 					}else{
 						questionType = "AndroidBillingNoSupport";
 					}

@@ -184,7 +184,7 @@ public class PNGAnimation : MonoBehaviour {
 				if(name == "BonusBoom(Clone)"){
 					if(iPadEnabledBool || iPhone4EnabledBool){
 						if(boomWhiteScreen){
-							currentGO = (GameObject)Instantiate(boomWhiteScreen, new Vector3(0f, 3f,-2.168436f), new Quaternion(0, 0, 0, 0));
+							currentGO = (GameObject)Instantiate(boomWhiteScreen, new Vector3(0f, 3f,-2.168436f), new Quaternion(0, 0, 0, 1));
 							currentGO.name = "boomWhiteScreen";
                         }
 					}
@@ -274,7 +274,7 @@ public class PNGAnimation : MonoBehaviour {
 			
 		}
 		else 
-		if( level == "__LogoGame" || name == "Bonus" || tag == "rocketSparcle" || tag == "loadingAnimation" || name == "Splinters" || name == "ReflectorAnim"){
+		if( level == "__LogoGame" || name == "Bonus" || tag == "rocketSparcle" || tag == "loadingAnimation" || name == "Splinters" || name == "ReflectorAnim" || name == "ZippoAnimated"){
 			AnimationStep();
 			if(name == "Bonus"){
 				if(indexDelta == 0){

@@ -30,9 +30,15 @@ public class EffectsTests : GameTest {
 		Start();
 		host.Load("__world1-level1");
 		GameObject fire = Find("RocketFire");
+		GameObject zippo = new GameObject("ZippoAnimated");
+		zippo.AddComponent<Renderer>();
+		zippo.AddComponent<PNGAnimation>();
+		host.Frame();
 		Vector2 bonus = Offset("Bonus");
+		Vector2 lighter = Offset("ZippoAnimated");
 		host.Wait(0.2f);
 		Assert.NotEqual(bonus, Offset("Bonus"));
+		Assert.NotEqual(lighter, Offset("ZippoAnimated"));
 		Assert.False(fire.renderer.enabled);
 		Vector2 still = Offset("RocketFire");
 		host.Wait(0.2f);

@@ -9,8 +9,10 @@ public class PurchaseTests : GameTest {
 		host.Load("__world1-level1");
 		host.Click("HelpButtonBuy");
 		Assert.Contains("Buy 20 hints for 0.99$?", Texts());
+		Assert.Equal(0f, Time.timeScale);
 		host.Click("HelpButtonBuyYep");
 		Assert.Null(Find("SettingsQuestion"));
+		Assert.Equal(1f, Time.timeScale);
 		Assert.Contains("InAppBillingYep--------", log.ToString());
 		Assert.Equal(0, PlayerPrefs.GetInt("WorldHelpCount"));
 
