@@ -434,19 +434,19 @@ public class ButtonsTouch : MonoBehaviour {
 						// Target position = the grab-time position shifted by how far the finger
 						// has moved along Z. Example: grabbed at z=2 with the credits at 10,
 						// finger now at 5, so the target is 10 - (2 - 5) = 13.
-						float workPoint = infoMainPosZ - (infoTouchPosZ - hit.point.z);
-						float workPoint2 = creditsMainGO.transform.position.z;						
+						float targetPosZ = infoMainPosZ - (infoTouchPosZ - hit.point.z);
+						float creditsPosZ = creditsMainGO.transform.position.z;						
 						// The step is proportional to the remaining gap (7 per second times the
 						// gap), so the credits ease toward the finger. A gap of 0.1 or less counts
 						// as "arrived" and doesn't move them.
-						float distanceX = Time.deltaTime * DistancePos * Mathf.Abs(workPoint - workPoint2);
-						if(workPoint > workPoint2 + DistanceTouch){
-							creditsMainGO.transform.position = creditsMainGO.transform.position + new Vector3(0f, 0f, distanceX);
+						float distanceZ = Time.deltaTime * DistancePos * Mathf.Abs(targetPosZ - creditsPosZ);
+						if(targetPosZ > creditsPosZ + DistanceTouch){
+							creditsMainGO.transform.position = creditsMainGO.transform.position + new Vector3(0f, 0f, distanceZ);
 							// Stores a coast speed of ±14 in the drag direction. The auto-scroll
 							// branch uses it after the finger lifts.
 							infoAutoDragCoeff = DistancePos*2;
-						}else if(workPoint < workPoint2 - DistanceTouch){
-							creditsMainGO.transform.position = creditsMainGO.transform.position - new Vector3(0f, 0f, distanceX);
+						}else if(targetPosZ < creditsPosZ - DistanceTouch){
+							creditsMainGO.transform.position = creditsMainGO.transform.position - new Vector3(0f, 0f, distanceZ);
 							infoAutoDragCoeff = -DistancePos*2;
 						}else{
 							infoAutoDragCoeff = 1f;
@@ -818,29 +818,29 @@ public class ButtonsTouch : MonoBehaviour {
 		// BonusOn.bonusNum is rounded to an int star count. WinViewInit expects 0-3.
 		levelStars = Mathf.RoundToInt(BonusOn.bonusNum);
 
-		int levelBaseScore = 60;
+		int levelBaseTime = 60;
 		int levelPotentialStars = 5;
 		int levelStarPoints = 1000;
 		int levelPotentialLostPit = 8;
 		int levelLostPitPoints = 1000;
-		int levelFin2Point = 0;
+		int levelTimePoints = 0;
 		// Time bonus: within the first 60 seconds it is 8000 minus 100 per second; after that it
 		// is 2000 minus 10 per second over 60. Both give 2000 at exactly 60 seconds, so the curve
 		// is continuous.
-		if(levelTimeFloat - startTimeDelta <= levelBaseScore){
-			levelFin2Point = (int)((levelPotentialLostPit*1000)-((levelTimeFloat-startTimeDelta))*100);
+		if(levelTimeFloat - startTimeDelta <= levelBaseTime){
+			levelTimePoints = (int)((levelPotentialLostPit*1000)-((levelTimeFloat-startTimeDelta))*100);
 		}else{
-			levelFin2Point = (int)(2000-(levelTimeFloat-startTimeDelta-levelBaseScore)*10);
+			levelTimePoints = (int)(2000-(levelTimeFloat-startTimeDelta-levelBaseTime)*10);
 		}
 		// Clamped to 0..8000, then truncated to a multiple of 10. Example: 12.34 s gives 8000 -
 		// 1234 = 6766, then 6760. The score with 2 stars is 1000 + 2000 + 6760 = 9760.
-		if(levelFin2Point > levelPotentialLostPit*1000){
-			levelFin2Point = levelPotentialLostPit*1000;
-		}else if(levelFin2Point < 1){
-			levelFin2Point = 0;
+		if(levelTimePoints > levelPotentialLostPit*1000){
+			levelTimePoints = levelPotentialLostPit*1000;
+		}else if(levelTimePoints < 1){
+			levelTimePoints = 0;
 		}
-		levelFin2Point = (levelFin2Point/10)*10; // Убрали то, что в разряде "единиц" - получим что-то вроде "...30, 40, 50, 60"
-		levelScore = 1000 + levelStarPoints*levelStars + levelFin2Point;
+		levelTimePoints = (levelTimePoints/10)*10; // Убрали то, что в разряде "единиц" - получим что-то вроде "...30, 40, 50, 60"
+		levelScore = 1000 + levelStarPoints*levelStars + levelTimePoints;
 		// The best score is stored as a float under "<scene>Points". 0 means the level was never
 		// completed.
 		levelScoreOld = (int)PlayerPrefs.GetFloat(Application.loadedLevelName+"Points");
@@ -907,7 +907,7 @@ public class ButtonsTouch : MonoBehaviour {
 		float MainWinSize = 0.9f;
 		float TextWinSize = 0.75f;
 		float MainWinSizeMinus = 0.55f;
-		float BcakDeltaY = 0.25f;
+		float BackDeltaY = 0.25f;
 		float ButtonWinPosZdelta = 2.4f;
 		float ButtonWinPosZdelta2 = 5.5f;
 		float ButtonWinPosZ = 0.1f; // Основное выравнивание по Z
@@ -970,15 +970,15 @@ public class ButtonsTouch : MonoBehaviour {
 				break;
 			}
 			if(j1 == 1){
-				gameMenuGO = Instantiate(buttonText,new Vector3(ButtonWinPosZdelta*(j1-1), StartHeightY + 1, -ButtonWinPosZdelta2-ButtonWinPosZ+BcakDeltaY), transform.rotation) as GameObject; 
+				gameMenuGO = Instantiate(buttonText,new Vector3(ButtonWinPosZdelta*(j1-1), StartHeightY + 1, -ButtonWinPosZdelta2-ButtonWinPosZ+BackDeltaY), transform.rotation) as GameObject; 
 				gameMenuGO.transform.localScale = new Vector3(gameMenuGO.transform.localScale.x*MainWinSizeMinus, gameMenuGO.transform.localScale.y*MainWinSizeMinus, gameMenuGO.transform.localScale.z*MainWinSizeMinus); 
 				gameMenuGO.tag = "gameMenu";
 				gameMenuGO.transform.Rotate(90, 180, 0);
 				gameMenuGO.GetComponent<TextMesh>().text = PlayerPrefs.GetString("strMainMenu1");
-				gameMenuGO.transform.position -= new Vector3(0, 0, BcakDeltaY);
+				gameMenuGO.transform.position -= new Vector3(0, 0, BackDeltaY);
 				gameMenuGO.name="MenuMainPageButtonText1";
 
-				gameMenuGO = Instantiate(buttonText,new Vector3(ButtonWinPosZdelta*(j1-1), StartHeightY + 1, -ButtonWinPosZdelta2-ButtonWinPosZ-BcakDeltaY), transform.rotation) as GameObject; 
+				gameMenuGO = Instantiate(buttonText,new Vector3(ButtonWinPosZdelta*(j1-1), StartHeightY + 1, -ButtonWinPosZdelta2-ButtonWinPosZ-BackDeltaY), transform.rotation) as GameObject; 
 				gameMenuGO.transform.localScale = new Vector3(gameMenuGO.transform.localScale.x*MainWinSizeMinus, gameMenuGO.transform.localScale.y*MainWinSizeMinus, gameMenuGO.transform.localScale.z*MainWinSizeMinus); 
 				gameMenuGO.tag = "gameMenu";
 				gameMenuGO.transform.Rotate(90, 180, 0);
@@ -1082,7 +1082,7 @@ public class ButtonsTouch : MonoBehaviour {
 		}
 		float posBackChangeZ = -1f;
 		float posImgZ = 3f;
-		bool settingsSound;
+		bool settingsOff;
 		float stringTextSize = 1f;
 
 		InitBgSettingsMenuAndBackButton();
@@ -1126,7 +1126,7 @@ public class ButtonsTouch : MonoBehaviour {
 		gameMenuGO.name="strClearProgressGO2";
 		
 		for(int i = 0; i < sizeButtonSide; i++) { 
-			settingsSound = false;
+			settingsOff = false;
 			// Toggles are centered around X=0 with a spacing of 2.5. With three toggles: -2.5, 0,
 			// 2.5.
 			gameMenuGO = Instantiate(settingsButtonMain,new Vector3((i-(sizeButtonSide-1)/2)*sizeForDeltaX, 2.5f, posBackChangeZ), transform.rotation) as GameObject; 
@@ -1136,26 +1136,26 @@ public class ButtonsTouch : MonoBehaviour {
 				gameMenuGO.name="settingsMusicButton";
 				gameMenuGO = Instantiate(settingsMusicImage,new Vector3((i-(sizeButtonSide-1)/2)*sizeForDeltaX, posImgZ, posBackChangeZ), transform.rotation) as GameObject; 
 				if(PlayerPrefs.GetString("music") == "Off"){
-					settingsSound = true;
+					settingsOff = true;
 				}
 				break;
 			case 1:
 				gameMenuGO.name="settingsSoundButton";
 				gameMenuGO = Instantiate(settingsSoundImage,new Vector3((i-(sizeButtonSide-1)/2)*sizeForDeltaX, posImgZ, posBackChangeZ), transform.rotation) as GameObject; 
 				if(PlayerPrefs.GetString("sound") == "Off"){
-					settingsSound = true;
+					settingsOff = true;
 				}
 				break;
 			case 2:
 				gameMenuGO.name="settingsVibroButton";
 				gameMenuGO = Instantiate(settingsVibroImage,new Vector3((i-(sizeButtonSide-1)/2)*sizeForDeltaX, posImgZ, posBackChangeZ), transform.rotation) as GameObject; 
 				if(PlayerPrefs.GetString("vibro") == "Off"){
-					settingsSound = true;
+					settingsOff = true;
 				} 
 				break;
 			}
 			gameMenuGO.tag="settingsMenu";
-			if(settingsSound){
+			if(settingsOff){
 				// A toggle that is off gets an overlay at Y 3.5, exactly 1 above the button.
 				// SettingsChangeStatusButton finds the overlay by this exact offset
 				// (posCorrect*2).
@@ -1213,16 +1213,16 @@ public class ButtonsTouch : MonoBehaviour {
 	/// </summary>
 	void SettingsChangeStatusButton(){ 
 		Object[] gameObjects = FindObjectsOfType(typeof(GameObject)); 
-		bool settingsSoundn = true;
+		bool addOffImg = true;
 		foreach (GameObject tempGameObject in gameObjects) { 
 			if (tempGameObject.name == "settingsButtonOffImg" && tempGameObject.transform.position == hitUp.collider.transform.position + posCorrect*2) { 
-				settingsSoundn = false; 
+				addOffImg = false; 
 				Destroy(tempGameObject); 
 				break;
 			} 
 		} 
 		gameObjects = null;
-		if(settingsSoundn){
+		if(addOffImg){
 			gameMenuGO = Instantiate(settingsButtonOff,hitUp.collider.transform.position + posCorrect*2, transform.rotation) as GameObject; 
 			gameMenuGO.tag="settingsMenu";
 			gameMenuGO.name="settingsButtonOffImg";
@@ -1977,58 +1977,58 @@ public class ButtonsTouch : MonoBehaviour {
 	void OnViewSettingsQuestion(){
 		string objectName1 = string.Empty;
 		string objectName2 = string.Empty;
-		string objectString1 = string.Empty;
-		string objectString2 = string.Empty;
-		string objectString3 = string.Empty;
+		string textKey = string.Empty;
+		string yesButtonName = string.Empty;
+		string noButtonName = string.Empty;
 		
 		if(questionType == "settings_clear"){
 			objectName1 = "SettingsQuestion";
 			objectName2 = "SettingsQuestionCenter";
-			objectString1 = "strAreYouSure";
-			objectString2 = "SettingsQuestionButtonYep";
-			objectString3 = "SettingsQuestionButtonNo";
+			textKey = "strAreYouSure";
+			yesButtonName = "SettingsQuestionButtonYep";
+			noButtonName = "SettingsQuestionButtonNo";
 		}else if(questionType == "help_buy"){
 			objectName1 = "SettingsQuestion";
 			objectName2 = "SettingsQuestionCenter";
-			objectString1 = "strHelpBuy01";
-			objectString2 = "HelpButtonBuyYep";
-			objectString3 = "HelpButtonBuyNo";
+			textKey = "strHelpBuy01";
+			yesButtonName = "HelpButtonBuyYep";
+			noButtonName = "HelpButtonBuyNo";
 		}else if(questionType == "help_launch"){
 			objectName1 = "SettingsQuestion";
 			objectName2 = "SettingsQuestionCenter";
-			objectString1 = "strHelpBuy03";
-			objectString2 = "HelpButtonLaunchYep";
-			objectString3 = "HelpButtonBuyNo";
+			textKey = "strHelpBuy03";
+			yesButtonName = "HelpButtonLaunchYep";
+			noButtonName = "HelpButtonBuyNo";
 		}else if(questionType == "world_buy_2"){
 			objectName1 = "SettingsQuestion";
 			objectName2 = "SettingsQuestionCenter";
-			objectString1 = "strAndroidBuyFullVersion";
-			objectString2 = "WorldButtonBuyYep2";
-			objectString3 = "WorldButtonBuyNo";
+			textKey = "strAndroidBuyFullVersion";
+			yesButtonName = "WorldButtonBuyYep2";
+			noButtonName = "WorldButtonBuyNo";
 		}else if(questionType == "world_buy_3"){
 			objectName1 = "SettingsQuestion";
 			objectName2 = "SettingsQuestionCenter";
-			objectString1 = "strAndroidBuyFullVersion";
-			objectString2 = "WorldButtonBuyYep3";
-			objectString3 = "WorldButtonBuyNo";
+			textKey = "strAndroidBuyFullVersion";
+			yesButtonName = "WorldButtonBuyYep3";
+			noButtonName = "WorldButtonBuyNo";
 		}else if(questionType == "rate_app"){
 			objectName1 = "SettingsQuestion";
 			objectName2 = "SettingsQuestionCenter";
-			objectString1 = "strRateApp";
-			objectString2 = "RateAppYep";
-			objectString3 = "RateAppNever";
+			textKey = "strRateApp";
+			yesButtonName = "RateAppYep";
+			noButtonName = "RateAppNever";
 		}else if(questionType == "settings_quit"){
 			objectName1 = "SettingsQuestion";
 			objectName2 = "SettingsQuestionCenter";
-			objectString1 = "strAndroidQuit";
-			objectString2 = "SettingsQuestionExit";
-			objectString3 = "SettingsQuestionButtonNo";
+			textKey = "strAndroidQuit";
+			yesButtonName = "SettingsQuestionExit";
+			noButtonName = "SettingsQuestionButtonNo";
 		}else if(questionType == "AndroidBillingNoSupport"){
 			objectName1 = "SettingsQuestion";
 			objectName2 = "SettingsQuestionCenter";
-			objectString1 = "strAndroidBillingNoSupport";
-			objectString2 = "SettingsQuestionExit";
-			objectString3 = "SettingsQuestionButtonNo";
+			textKey = "strAndroidBillingNoSupport";
+			yesButtonName = "SettingsQuestionExit";
+			noButtonName = "SettingsQuestionButtonNo";
 		}
 		
 		GameObject SettingsQuestionResLoad = (GameObject)Resources.Load(objectName1);
@@ -2066,14 +2066,14 @@ public class ButtonsTouch : MonoBehaviour {
 			gameMenuGO = Instantiate(buttonText,new Vector3(0f , marginY + 0.5f, -0.8f), transform.rotation) as GameObject; 
 			gameMenuGO.transform.localScale = new Vector3(gameMenuGO.transform.localScale.x*textSize, gameMenuGO.transform.localScale.y*textSize, gameMenuGO.transform.localScale.z*textSize); 
 			gameMenuGO.transform.Rotate(90, 180, 0);
-			gameMenuGO.GetComponent<TextMesh>().text = PlayerPrefs.GetString(objectString1);
+			gameMenuGO.GetComponent<TextMesh>().text = PlayerPrefs.GetString(textKey);
 			gameMenuGO.GetComponent<TextMesh>().alignment = TextAlignment.Center;
 			gameMenuGO.tag = "settingsQuestionTag";
 			
 			gameMenuGO = Instantiate(menuButton,new Vector3(-marginX , marginY, zShift), transform.rotation) as GameObject;
 			gameMenuGO.transform.localScale = gameMenuGO.transform.localScale*0.9f;
 			gameMenuGO.tag = "settingsQuestionTag";
-			gameMenuGO.name=objectString2;
+			gameMenuGO.name=yesButtonName;
 
 			textSize = 0.65f;
 			gameMenuGO = Instantiate(buttonText,new Vector3(-marginX , marginY + 0.5f, zShift - 0.11f), transform.rotation) as GameObject; 
@@ -2086,7 +2086,7 @@ public class ButtonsTouch : MonoBehaviour {
 			gameMenuGO = Instantiate(menuButton,new Vector3(marginX , marginY, zShift), transform.rotation) as GameObject;
 			gameMenuGO.transform.localScale = gameMenuGO.transform.localScale*0.9f;
 			gameMenuGO.tag = "settingsQuestionTag";
-			gameMenuGO.name=objectString3;
+			gameMenuGO.name=noButtonName;
 
 			textSize = 0.65f;
 			gameMenuGO = Instantiate(buttonText,new Vector3(marginX , marginY + 0.5f, zShift - 0.11f), transform.rotation) as GameObject; 
@@ -2105,14 +2105,14 @@ public class ButtonsTouch : MonoBehaviour {
 			gameMenuGO = Instantiate(buttonText,new Vector3(0f , marginY + 0.5f, -1.2f), transform.rotation) as GameObject; 
 			gameMenuGO.transform.localScale = new Vector3(gameMenuGO.transform.localScale.x*textSize, gameMenuGO.transform.localScale.y*textSize, gameMenuGO.transform.localScale.z*textSize); 
 			gameMenuGO.transform.Rotate(90, 180, 0);
-			gameMenuGO.GetComponent<TextMesh>().text = PlayerPrefs.GetString(objectString1);
+			gameMenuGO.GetComponent<TextMesh>().text = PlayerPrefs.GetString(textKey);
 			gameMenuGO.GetComponent<TextMesh>().alignment = TextAlignment.Center;
 			gameMenuGO.tag = "settingsQuestionTag";
 			
 			gameMenuGO = Instantiate(menuButton,new Vector3(-marginX , marginY, zShift), transform.rotation) as GameObject;
 			gameMenuGO.transform.localScale = gameMenuGO.transform.localScale*0.8f;
 			gameMenuGO.tag = "settingsQuestionTag";
-			gameMenuGO.name=objectString2;
+			gameMenuGO.name=yesButtonName;
 
 			textSize = 0.55f;
 			gameMenuGO = Instantiate(buttonText,new Vector3(-marginX , marginY + 0.5f, zShift - 0.11f), transform.rotation) as GameObject; 
@@ -2125,7 +2125,7 @@ public class ButtonsTouch : MonoBehaviour {
 			gameMenuGO = Instantiate(menuButton,new Vector3(marginX , marginY, zShift), transform.rotation) as GameObject;
 			gameMenuGO.transform.localScale = gameMenuGO.transform.localScale*0.8f;
 			gameMenuGO.tag = "settingsQuestionTag";
-			gameMenuGO.name=objectString3;
+			gameMenuGO.name=noButtonName;
 
 			textSize = 0.55f;
 			gameMenuGO = Instantiate(buttonText,new Vector3(marginX , marginY + 0.5f, zShift - 0.11f), transform.rotation) as GameObject; 
@@ -2160,16 +2160,16 @@ public class ButtonsTouch : MonoBehaviour {
 			gameMenuGO = Instantiate(buttonText,new Vector3(0f , marginY + 0.5f, -0.8f), transform.rotation) as GameObject; 
 			gameMenuGO.transform.localScale = new Vector3(gameMenuGO.transform.localScale.x*textSize, gameMenuGO.transform.localScale.y*textSize, gameMenuGO.transform.localScale.z*textSize); 
 			gameMenuGO.transform.Rotate(90, 180, 0);
-			gameMenuGO.GetComponent<TextMesh>().text = PlayerPrefs.GetString(objectString1);
+			gameMenuGO.GetComponent<TextMesh>().text = PlayerPrefs.GetString(textKey);
 			gameMenuGO.GetComponent<TextMesh>().alignment = TextAlignment.Center;
 			gameMenuGO.tag = "settingsQuestionTag";
 			
 			gameMenuGO = Instantiate(menuButton,new Vector3(0f , marginY, zShift), transform.rotation) as GameObject;
 			gameMenuGO.transform.localScale = gameMenuGO.transform.localScale*0.9f;
 			gameMenuGO.tag = "settingsQuestionTag";
-			// The only button is named from objectString3, so pressing OK goes through the same
+			// The only button is named from noButtonName, so pressing OK goes through the same
 			// path as No.
-			gameMenuGO.name=objectString3;
+			gameMenuGO.name=noButtonName;
 
 			textSize = 0.65f;
 			gameMenuGO = Instantiate(buttonText,new Vector3(0f , marginY + 0.5f, zShift - 0.11f), transform.rotation) as GameObject; 
@@ -2209,10 +2209,10 @@ public class ButtonsTouch : MonoBehaviour {
 		PlayerPrefs.SetInt("worldStars4", 0);
 		PlayerPrefs.SetInt("worldStars5", 0);
 		
-		float iPlayerPrefs = 75;
-		int jPlayerPrefs = 5;
-		for(int j = 0; j < jPlayerPrefs; j++) { // Вертикально, сверху вниз  
-			for(float i = 0f; i < iPlayerPrefs; i++) { // Горизонтально, слева направо 
+		float levelCount = 75;
+		int worldCount = 5;
+		for(int j = 0; j < worldCount; j++) { // Вертикально, сверху вниз  
+			for(float i = 0f; i < levelCount; i++) { // Горизонтально, слева направо 
 				if(i == 0){
 					PlayerPrefs.SetInt("__world"+(j+1)+"-level"+(i+1), 2);
 				}else{
@@ -2604,8 +2604,8 @@ public class ButtonsTouch : MonoBehaviour {
 					loadOn = true;
 					DestroyObjectsOnLoadScene();
 					// The first 8 characters ("__worldN") select the matching level-choice scene.
-					string s = Application.loadedLevelName.Substring(0, 8);
-					switch (s) {
+					string worldPrefix = Application.loadedLevelName.Substring(0, 8);
+					switch (worldPrefix) {
 					case "__world1":
 						Application.LoadLevelAsync("__ChooseLevel1");
 						break;

@@ -28,7 +28,7 @@ public class PNGAnimation : MonoBehaviour {
 	private bool startTimeDeltaSet;
 	public float startTimeDelta;
 	public float curTimeDelta;
-	private bool rocketLigthResize;
+	private bool rocketLightResize;
 	public float rocketResizeCounter;
 	public int materialIndex;
 	public GameObject particleBoom;
@@ -66,7 +66,7 @@ public class PNGAnimation : MonoBehaviour {
 		indexDelta = 0;
         rocketResizeCounter = 0;
 		startTimeDeltaSet = false;
-		rocketLigthResize = false;
+		rocketLightResize = false;
 		sendMessageOk = false;
 		rocketStartMove = false;
 		underLightEnabled = false;
@@ -336,9 +336,9 @@ public class PNGAnimation : MonoBehaviour {
 		if(RocketMove.firstLaunchOn){
 			if(name == "BonusBoom(Clone)" && tag == "BonusActive" && !sendMessageOk && other.gameObject.CompareTag("Player")){
 				
-				Transform currentGo = other.transform.FindChild("RocketSparcle(Clone)");
-				if(currentGo){
-					currentGo.SendMessage("OnDestroy");
+				Transform rocketSparcle = other.transform.FindChild("RocketSparcle(Clone)");
+				if(rocketSparcle){
+					rocketSparcle.SendMessage("OnDestroy");
 				}
 				other.gameObject.SendMessage("OnSparcleFireEnd");
 			}

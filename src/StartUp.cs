@@ -305,21 +305,21 @@ public class StartUp : MonoBehaviour {
 			float deviceResolutionRatio  = 0;
 			deviceResolutionRatio        = PlayerPrefs.GetFloat("DeviceResolutionRatio");
 			if(currentGO && deviceResolutionRatio!=0) {
-				float deviceResolution       = 16.0f/9.0f;
+				float bgDevRatio             = 16.0f/9.0f;
 				// The plane is at least 16:9 wide and grows for wider screens. For example, z = 10
 				// with a ratio of 2.0 gives x = 20.
-				if(deviceResolutionRatio>deviceResolution){
-					deviceResolution=deviceResolutionRatio;
+				if(deviceResolutionRatio>bgDevRatio){
+					bgDevRatio=deviceResolutionRatio;
 				}
-				currentGO.transform.localScale = new Vector3(currentGO.transform.localScale.z*deviceResolution ,
+				currentGO.transform.localScale = new Vector3(currentGO.transform.localScale.z*bgDevRatio ,
 				currentGO.transform.localScale.y, currentGO.transform.localScale.z); 				
 			}
 			currentGO = GameObject.Find("Loading");
 			if(currentGO && deviceResolutionRatio!=0) {	
 				float deviceResolutionSizeZ  = 0;
 				deviceResolutionSizeZ        = PlayerPrefs.GetFloat("DeviceResolutionSizeZ");
-				Vector3 scale = currentGO.transform.position;	
-				float posX=scale.x; 
+				Vector3 position = currentGO.transform.position;	
+				float posX=position.x; 
 				if(deviceResolutionSizeZ!=0) {
 				    // This puts "Loading" near the right edge. For example, (10 * 1.5) / 2 - 1.2 =
 				    // 6.3.
