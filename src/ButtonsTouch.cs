@@ -403,9 +403,9 @@ public class ButtonsTouch : MonoBehaviour {
 				if(infoAutoDrag){ // Перемещение само (лёгкое удатрение)
 					float dragSpeed = Time.deltaTime * infoAutoDragCoeff / 2;
 					if(infoAutoDragCoeff < 0.5f){ // Перемещение даже при подходе к краю сцены 
-						infoAutoDragCoeff = infoAutoDragCoeff + (float)0.5;
+						infoAutoDragCoeff = infoAutoDragCoeff + 0.5f;
 					}else if(infoAutoDragCoeff > 1.5f){
-						infoAutoDragCoeff = infoAutoDragCoeff - (float)0.5; 
+						infoAutoDragCoeff = infoAutoDragCoeff - 0.5f; 
 					}else{
 						infoAutoDragCoeff = 1f;
 					}
@@ -1283,7 +1283,7 @@ public class ButtonsTouch : MonoBehaviour {
 		infoScaleCoef = 0.6f;
 		infoObjectsDeltaZ -= 1.8f;
 		InfoViewInitTextGO();
-		gameMenuGO.GetComponent<TextMesh>().text = (PlayerPrefs.GetString("strCredits04"));
+		gameMenuGO.GetComponent<TextMesh>().text = PlayerPrefs.GetString("strCredits04");
 
 		infoScaleCoef = 0.7f;
 		infoObjectsDeltaZ--;
@@ -1859,7 +1859,6 @@ public class ButtonsTouch : MonoBehaviour {
 			}
 			if(PlayerPrefs.GetString("lightVersionOn") != "On"){
 				gameMenuGO = Instantiate(helpButton,new Vector3(10f, 1.55f, 10f), transform.rotation) as GameObject;
-				string worldNum = Application.loadedLevelName.Substring(7, 1);
 				// On iPhone, Android and the macOS editor help is bought. With a positive balance
 				// the button is usable, otherwise it opens the purchase prompt. On other platforms
 				// it is named "HelpButtonWait" until the 420-second timer unlocks it.
@@ -2309,7 +2308,6 @@ public class ButtonsTouch : MonoBehaviour {
 	/// </summary>
 	void OnBuyWorldHelpOk(string sms){ 
 		if(sms == "_true"){
-			string worldNum = Application.loadedLevelName.Substring(7, 1);
 			if(helpLaunchGrayGO){
 				Destroy(helpLaunchGrayGO.gameObject);
 			}
@@ -2341,8 +2339,7 @@ public class ButtonsTouch : MonoBehaviour {
 			}
 			gameMenuGO = null;
 			// This path sets the balance to exactly 20 instead of adding to it.
-			int HelpCount = 20;
-			PlayerPrefs.SetInt("WorldHelpCount", HelpCount);
+			PlayerPrefs.SetInt("WorldHelpCount", 20);
 			PlayerPrefs.Save();
 			helpLaunchCountGO.GetComponent<TextMesh>().text = PlayerPrefs.GetInt("WorldHelpCount").ToString();
 		}
