@@ -476,7 +476,7 @@ public class ButtonsTouch : MonoBehaviour {
 						}else{
 							levelTime2 = ((int)(levelTimeFloat-startTimeDelta)%60).ToString();
 						}
-						if((int)(Time.time - startTimeDelta) / 60 <= 9){
+						if((int)(levelTimeFloat-startTimeDelta) / 60 <= 9){
 							levelTime1 = "0"+((int)(levelTimeFloat-startTimeDelta) / 60).ToString();
 						}else{
 							levelTime1 = ((int)(levelTimeFloat-startTimeDelta) / 60).ToString();
@@ -828,14 +828,14 @@ public class ButtonsTouch : MonoBehaviour {
 		// is 2000 minus 10 per second over 60. Both give 2000 at exactly 60 seconds, so the curve
 		// is continuous.
 		if(levelTimeFloat - startTimeDelta <= levelBaseTime){
-			levelTimePoints = (int)((levelPotentialLostPit*1000)-((levelTimeFloat-startTimeDelta))*100);
+			levelTimePoints = (int)((levelPotentialLostPit*levelLostPitPoints)-(levelTimeFloat-startTimeDelta)*100);
 		}else{
 			levelTimePoints = (int)(2000-(levelTimeFloat-startTimeDelta-levelBaseTime)*10);
 		}
 		// Clamped to 0..8000, then truncated to a multiple of 10. Example: 12.34 s gives 8000 -
 		// 1234 = 6766, then 6760. The score with 2 stars is 1000 + 2000 + 6760 = 9760.
-		if(levelTimePoints > levelPotentialLostPit*1000){
-			levelTimePoints = levelPotentialLostPit*1000;
+		if(levelTimePoints > levelPotentialLostPit*levelLostPitPoints){
+			levelTimePoints = levelPotentialLostPit*levelLostPitPoints;
 		}else if(levelTimePoints < 1){
 			levelTimePoints = 0;
 		}
@@ -2624,7 +2624,7 @@ public class ButtonsTouch : MonoBehaviour {
 					DestroyObjectsOnLoadScene();
 					Application.LoadLevelAsync("__MainMenu");
 				}else if(CompName == "PlayButton") { 
-					textMainMenuPlay.transform.position = textMainMenuPlay.transform.position + new Vector3(0f, 0f, 0.05f);
+					textMainMenuPlay.transform.position = textMainMenuPlay.transform.position + textPosDelta;
 					loadOn = true;
 					DestroyObjectsOnLoadScene();
 					if(PlayerPrefs.GetString("lightVersionOn") == "On"){
