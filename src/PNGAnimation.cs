@@ -331,8 +331,8 @@ public class PNGAnimation : MonoBehaviour {
 	}
 
 	void OnTriggerEnter(Collider other){
-		// Only the first barrel explosion acts; sendMessageOk is never set here, so every Player
-		// contact passes the check.
+		// Only the barrel explosion acts, once a rocket has launched; sendMessageOk is never set,
+		// so every Player contact passes the check.
 		if(RocketMove.firstLaunchOn){
 			if(name == "BonusBoom(Clone)" && tag == "BonusActive" && !sendMessageOk && other.gameObject.CompareTag("Player")){
 				
